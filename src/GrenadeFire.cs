@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GrenadeFire : MonoBehaviour
+{
+	public static int grenades;
+	public static int maxGrenades = 10;
+}

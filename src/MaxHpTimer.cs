@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MaxHpTimer : MonoBehaviour
+{
+	public float timerFloat = 10f; // seconds of the boost; a repeat pickup sets them back
+}
