@@ -75,13 +75,12 @@ namespace UnityEngine
 		static float time;
 		readonly List<(string name, IEnumerator run, float resumeAt)> coroutines = new List<(string, IEnumerator, float)>();
 
-		internal void Call(string method){
-			GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
+		internal object Call(string method){
+			return GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
 		}
 
 		public void StartCoroutine(string methodName){
-			IEnumerator run = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null);
-			Resume(methodName, run);
+			Resume(methodName, (IEnumerator)Call(methodName));
 		}
 
 		public void StopCoroutine(string methodName){
