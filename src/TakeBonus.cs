@@ -201,10 +201,10 @@ public class TakeBonus : MonoBehaviour
 			// Maps armour 0..4 to one level higher and turns on the matching armour object; at 5
 			// or any other value nothing matches and armour stays as is.
 			int[] currentArmor = { 0, 1, 2, 3, 4 }; // массив текущей брони
-			int[] xarmor = { 1, 2, 3, 4, 5 }; // целевой массив брони
+			int[] targetArmor = { 1, 2, 3, 4, 5 }; // целевой массив брони
 			for (int x = 0; x < 5; x++) {
 				if (GlobalScripts.playerScript.armor == currentArmor [x]) {
-					GlobalScripts.playerScript.armor = xarmor [x];
+					GlobalScripts.playerScript.armor = targetArmor [x];
 					armorObj [x].SetActive (true);
 					// Without the break, the raised value would match the next entry and climb all
 					// the way to 5.
