@@ -36,7 +36,7 @@ public class TakeBonus : MonoBehaviour
 		countMoney = PlayerPrefs.GetInt ("countMoney");
         isDoubleCoins = PlayerPrefs.GetInt("doubleCoins");
         // Throws in Awake if no object named "pickUp" is in the scene.
-        pickUp = GameObject.Find("pickUp").gameObject;
+        pickUp = GameObject.Find("pickUp");
         pickUpSound = pickUp.GetComponent<AudioSource>();
     }
 

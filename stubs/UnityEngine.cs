@@ -14,7 +14,6 @@ namespace UnityEngine
 		public string name;
 		public string tag = "Untagged";
 		public bool activeSelf { get; private set; } = true;
-		public GameObject gameObject => this;
 
 		public GameObject(string name){
 			this.name = name;
